@@ -1,0 +1,100 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace CALRELIO.Web.Admin.Articles
+{
+    public partial class List_Duan : Page
+    {
+        private CALRELIO.BLL.Articles bll = new CALRELIO.BLL.Articles();
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!Page.IsPostBack)
+            {
+                BindData();
+            }
+        }
+
+        /// <summary>
+        /// 绑定数据
+        /// </summary>
+        protected void BindData()
+        {
+            this.gridView.DataSource = bll.GetList("1=1 and types=4  order by id desc");
+            this.gridView.DataBind();
+        }
+
+        /// <summary>
+        /// 批量删除事件
+        /// </summary>
+        protected void btnDelete_Click(object sender, EventArgs e)
+        {
+            string strIDList = GetSelIDlist();
+            if (strIDList.Trim().Length == 0) return;
+            bll.DeleteList(strIDList);
+            BindData();
+        }
+        #region 页码定制
+        /// <summary>
+        /// 分页控制
+        /// </summary>
+        protected void gridView_PageIndexChanging(object sender, GridViewPageEventArgs e)
+        {
+            gridView.PageIndex = e.NewPageIndex;
+            BindData();
+        }
+
+        protected void gridView_OnRowCreated(object sender, GridViewRowEventArgs e)
+        {
+            if (e.Row.RowType == DataControlRowType.Header)
+            {
+            }
+        }
+
+        protected void gridView_RowDataBound(object sender, GridViewRowEventArgs e)
+        {
+            e.Row.Attributes.Add("style", "background:#FFF");
+            if (e.Row.RowType == DataControlRowType.DataRow)
+            {
+                LinkButton lb = (LinkButton)e.Row.FindControl("LinkButton1");
+                lb.Attributes.Add("onclick", "return confirm(\"你确认要删除吗\")");
+            }
+        }
+
+        protected void gridView_RowDeleting(object sender, GridViewDeleteEventArgs e)
+        {
+        }
+        #endregion
+
+        /// <summary>
+        /// 获得选中字符串
+        /// </summary>
+        private string GetSelIDlist()
+        {
+            string strIDlist = "";
+            bool HaveSelected = false;
+            for (int i = 0; i < gridView.Rows.Count; i++)
+            {
+                CheckBox cb = (CheckBox)gridView.Rows[i].FindControl("DeleteThis");
+                if (cb != null)
+                {
+                    if (cb.Checked)
+                    {
+                        HaveSelected = true;
+                        if (gridView.DataKeys[i].Value != null)
+                        {
+                            strIDlist += gridView.DataKeys[i].Value.ToString() + ",";
+                        }
+                    }
+                }
+            }
+            if (HaveSelected)
+            {
+                strIDlist = strIDlist.Substring(0, strIDlist.LastIndexOf(","));
+            }
+
+            return strIDlist;
+        }
+    }
+}

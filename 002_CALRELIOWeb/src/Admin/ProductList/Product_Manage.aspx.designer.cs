@@ -1,0 +1,10 @@
+namespace CALRELIO.Web.Admin.ProductList
+{
+    public partial class LIst
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+        protected global::System.Web.UI.WebControls.LinkButton LinkButton2;
+        protected global::System.Web.UI.WebControls.GridView gridView;
+        protected global::System.Web.UI.WebControls.Button btnDelete;
+    }
+}

@@ -1,0 +1,45 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace CALRELIO.Web.Admin.ProductOrder1
+{
+    public partial class Show : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            #region 判断是否登录
+            if (Session["id"] == null)
+            {
+                Response.Write("<script>alert('您似乎没有登录，或登录已超时，请重新登录。');window.location.href ='../Login.aspx'</script>");
+                Response.End();
+            }
+            #endregion
+
+            if (!Page.IsPostBack)
+            {
+                if ((Request.Params["id"] != null) && (Request.Params["id"].Trim() != ""))
+                {
+                    string id1 = Request.Params["id"];
+                    int id = Convert.ToInt32(id1);
+                    ShowInfo(id);
+                }
+            }
+        }
+        private void ShowInfo(int id)
+        {
+            CALRELIO.BLL.ProductOrder bll = new CALRELIO.BLL.ProductOrder();
+            CALRELIO.Model.ProductOrder model = bll.GetModel(id);
+            CALRELIO.BLL.ProductList pbll = new CALRELIO.BLL.ProductList();
+            TxtAddress.Text = model.address;
+            TxtContent.Text = model.content;
+            TxtEmail.Text = model.email;
+            TxtKeMu.Text = pbll.GetModel(Convert.ToInt32(model.productid)).name;
+            TxtPhone.Text = model.phone;
+            TxtQQ.Text = model.qq;
+            TxtName.Text = model.name;
+        }
+    }
+
+}

@@ -1,0 +1,99 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using CALRELIO.Common;
+namespace CALRELIO.Web
+{
+    public partial class Slide_Add : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            #region 判断是否登录
+            if (Session["id"] == null)
+            {
+                Response.Write("<script>alert('您似乎没有登录，或登录已超时，请重新登录。');window.location.href ='/admin/Login.aspx'</script>");
+                Response.End();
+            }
+            #endregion
+
+            //如果是可以看到的幻灯则面板为幻灯面板
+            if (Request.Params["type"] != null && Request.Params["type"].Trim() != "")
+            {
+                DDLSlideType.SelectedValue = Request.Params["type"];
+            }
+            else
+            {
+                DDLSlideType.SelectedValue = "1";
+            }
+        }
+        /// <summary>
+        /// 保存
+        /// </summary>
+        protected void BtnSave_Click(object sender, EventArgs e)
+        {
+            #region 处理图片
+            string SlideFileName = string.Empty;
+
+            if (string.IsNullOrEmpty(FUSlide.PostedFile.FileName))
+            { }
+            else
+            {
+                //和要求文件大小
+                if (FUSlide.PostedFile.ContentLength > 1024 * 1024)
+                {
+                    MessageBox.ShowFail(this, "文件过大，不可以上传。");
+                    return;
+                }
+                try
+                {
+                    CALRELIO.Common.PicPro PP = new PicPro();
+                    SlideFileName = ConfigurationManager.AppSettings["UpLoadShow"] + PP.UpLoadImage(FUSlide, PublicMethod.OutTimeTicks());////上传
+                }
+                catch
+                {
+                    CALRELIO.Common.MessageBox.Show(this, "上传失败，请重试（网络原因）");
+                }
+            }
+            #endregion
+
+            //定义
+            CALRELIO.Model.SlidePicUrl PMSlide = new CALRELIO.Model.SlidePicUrl();
+            PMSlide.pic = SlideFileName;
+            PMSlide.url = this.TxtUrl.Text;
+            //1 图片在上 2顺序
+            PMSlide.orders = TxtOrders.Text == "" ? 0 : int.Parse(TxtOrders.Text);
+            PMSlide.name = txtname.Text;
+            PMSlide.types = int.Parse(DDLSlideType.SelectedValue);
+            //提交的类型
+
+            string typeUrl = "";
+            //木有参数就是幻灯
+            PMSlide.types = 1;
+
+            //有参数就是真的参数
+            if (Request.Params["type"] != null && Request.Params["type"].Trim() != "")
+            {
+                PMSlide.types = Convert.ToInt32(Request.Params["type"]);
+                typeUrl = PMSlide.types.ToString();
+            }
+            //先放置为1
+            PMSlide.states = 1;
+            CALRELIO.BLL.SlidePicUrl PMSlide_bll = new CALRELIO.BLL.SlidePicUrl();
+            //添加
+            PMSlide_bll.Add(PMSlide);
+            //跳转
+
+            if (DDLSlideType.SelectedValue != "1")
+            {
+                CALRELIO.Common.MessageBox.ShowAndRedirect(this, "保存成功", "List.aspx?type=" + typeUrl);
+            }
+            else
+            {
+                CALRELIO.Common.MessageBox.ShowAndRedirect(this, "保存成功", "List.aspx");
+            }
+        }
+    }
+}
