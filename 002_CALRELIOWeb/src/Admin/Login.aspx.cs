@@ -74,7 +74,7 @@ namespace CALRELIO.Web.Admin
             }
             else
             {
-                SessionHelper.Add("id", "0");
+                SessionHelper.Add("id", LeaderMsgList[0].id.ToString());
                 Cookies.SetCookies("nikename", LeaderMsgList[0].nikename, 30);
                 Response.Redirect("default.aspx");
             }
