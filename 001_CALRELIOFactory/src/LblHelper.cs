@@ -244,38 +244,36 @@ namespace CALRELIO.Factory
                                     // The Replace calls after Append run on the StringBuilder.
                                     // They therefore rewrite every matching token in all output
                                     // accumulated so far, not only in this entry.
-                                    str.Append(okloop.Replace("urls", list[i].url).Replace("names", list[i].Name)).Replace("descriptions", list[i].descript).Replace("keywordss",list[i].descript);
+                                    str.Append(okloop.Replace("urls", list[i].url).Replace("names", list[i].Name)).Replace("descriptions", list[i].descript).Replace("keywordss",list[i].keywords);
                                 }
                                 else
                                 {
                                     // A menu with Types 3 links to the output directory plus its
                                     // own url. Any other type, except 4, links to "<Id>.html".
                                     // Types 4 uses url as given, with no directory prefix.
-                                    str.Append(okloop.Replace("urls",(list[i].Types==3?ConfigurationManager.AppSettings["OutputDirectoryShow"]+list[i].url:ConfigurationManager.AppSettings["OutputDirectoryShow"] +list[i].Id + ".html")).Replace("names", list[i].Name)).Replace("descriptions", list[i].descript).Replace("keywordss", list[i].descript);
+                                    str.Append(okloop.Replace("urls",(list[i].Types==3?ConfigurationManager.AppSettings["OutputDirectoryShow"]+list[i].url:ConfigurationManager.AppSettings["OutputDirectoryShow"] +list[i].Id + ".html")).Replace("names", list[i].Name)).Replace("descriptions", list[i].descript).Replace("keywordss", list[i].keywords);
                                 }
                                 str.Append(okbox);
                                 for (int j = 0; j < listson.Count; j++)
                                 {
                                     if (listson[j].Types == 4)
                                     {
-                                        str.Append(cloop.Replace("urls", listson[j].url).Replace("names", listson[j].Name)).Replace("descriptions", listson[j].descript).Replace("keywordss", listson[j].descript);
+                                        str.Append(cloop.Replace("urls", listson[j].url).Replace("names", listson[j].Name)).Replace("descriptions", listson[j].descript).Replace("keywordss", listson[j].keywords);
                                     }
                                     else
                                     {
-                                        // The Types test and the url here come from the parent
-                                        // list[i], not from listson[j]. A child's link therefore
-                                        // depends on its parent's type.
-                                        str.Append( cloop.Replace("urls", (list[i].Types == 3 ? ConfigurationManager.AppSettings["OutputDirectoryShow"] + list[i].url : ConfigurationManager.AppSettings["OutputDirectoryShow"] + listson[j].Id + ".html")).Replace("names", listson[j].Name)).Replace("descriptions", listson[j].descript).Replace("keywordss", listson[j].descript);
+                                        // A single-page child (Types 3) links to its own url.
+                                        str.Append( cloop.Replace("urls", (listson[j].Types == 3 ? ConfigurationManager.AppSettings["OutputDirectoryShow"] + listson[j].url : ConfigurationManager.AppSettings["OutputDirectoryShow"] + listson[j].Id + ".html")).Replace("names", listson[j].Name)).Replace("descriptions", listson[j].descript).Replace("keywordss", listson[j].keywords);
                                     }
                                 }
                                 str.Append(okbox2);
                                 if (list[i].Types == 4)
                                 {
-                                    str.Append( okloop2.Replace("urls", list[i].url).Replace("names", list[i].Name)).Replace("descriptions", list[i].descript).Replace("keywordss", list[i].descript);
+                                    str.Append( okloop2.Replace("urls", list[i].url).Replace("names", list[i].Name)).Replace("descriptions", list[i].descript).Replace("keywordss", list[i].keywords);
                                 }
                                 else
                                 {
-                                    str.Append( okloop2.Replace("urls", (list[i].Types == 3 ? ConfigurationManager.AppSettings["OutputDirectoryShow"] + list[i].url : ConfigurationManager.AppSettings["OutputDirectoryShow"] + list[i].Id + ".html")).Replace("names", list[i].Name)).Replace("descriptions", list[i].descript).Replace("keywordss", list[i].descript);
+                                    str.Append( okloop2.Replace("urls", (list[i].Types == 3 ? ConfigurationManager.AppSettings["OutputDirectoryShow"] + list[i].url : ConfigurationManager.AppSettings["OutputDirectoryShow"] + list[i].Id + ".html")).Replace("names", list[i].Name)).Replace("descriptions", list[i].descript).Replace("keywordss", list[i].keywords);
                                 }
 
                             }
@@ -283,11 +281,11 @@ namespace CALRELIO.Factory
                             {
                                 if (list[i].Types == 4)
                                 {
-                                    str.Append(okloop.Replace("urls", list[i].url).Replace("names", list[i].Name)).Replace("descriptions", list[i].descript).Replace("keywordss", list[i].descript);
+                                    str.Append(okloop.Replace("urls", list[i].url).Replace("names", list[i].Name)).Replace("descriptions", list[i].descript).Replace("keywordss", list[i].keywords);
                                 }
                                 else
                                 {
-                                    str.Append(okloop.Replace("urls", (list[i].Types == 3 ? ConfigurationManager.AppSettings["OutputDirectoryShow"] + list[i].url : ConfigurationManager.AppSettings["OutputDirectoryShow"] + list[i].Id + ".html")).Replace("names", list[i].Name)).Replace("descriptions", list[i].descript).Replace("keywordss", list[i].descript);
+                                    str.Append(okloop.Replace("urls", (list[i].Types == 3 ? ConfigurationManager.AppSettings["OutputDirectoryShow"] + list[i].url : ConfigurationManager.AppSettings["OutputDirectoryShow"] + list[i].Id + ".html")).Replace("names", list[i].Name)).Replace("descriptions", list[i].descript).Replace("keywordss", list[i].keywords);
                                 }
                                 str.Append(okloop2);
                             }
@@ -301,11 +299,11 @@ namespace CALRELIO.Factory
                         {
                             if (list[i].Types == 4)
                             {
-                                str.Append(floop.Replace("urls", list[i].url).Replace("names", list[i].Name)).Replace("descriptions", list[i].descript).Replace("keywordss", list[i].descript);
+                                str.Append(floop.Replace("urls", list[i].url).Replace("names", list[i].Name)).Replace("descriptions", list[i].descript).Replace("keywordss", list[i].keywords);
                             }
                             else
                             {
-                                str.Append(floop.Replace("urls", (list[i].Types==3? ConfigurationManager.AppSettings["OutputDirectoryShow"]+ list[i].url:ConfigurationManager.AppSettings["OutputDirectoryShow"] + list[i].Id + ".html")).Replace("names", list[i].Name)).Replace("descriptions", list[i].descript).Replace("keywordss", list[i].descript);
+                                str.Append(floop.Replace("urls", (list[i].Types==3? ConfigurationManager.AppSettings["OutputDirectoryShow"]+ list[i].url:ConfigurationManager.AppSettings["OutputDirectoryShow"] + list[i].Id + ".html")).Replace("names", list[i].Name)).Replace("descriptions", list[i].descript).Replace("keywordss", list[i].keywords);
                             }
                         }
                     

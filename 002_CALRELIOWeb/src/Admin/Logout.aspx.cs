@@ -12,7 +12,7 @@ namespace CALRELIO.Web.Admin
             CALRELIO.Common.SessionHelper.Del("id");
             Common.Cookies.DeleteCookie("nikename");
             CALRELIO.Common.MessageBox.ShowSuccess(this, CALRELIO.Common.SessionHelper.Get("id"));
-            Response.Redirect("index.html");
+            Response.Redirect("~/index.html");
             Response.End();
         }
     }

@@ -110,8 +110,8 @@ namespace CALRELIO.Web.Admin
         {
             CALRELIO.Model.WebInfo model = new CALRELIO.Model.WebInfo();
             model.id = 1;
-            model.websitename = TxtSiteName.Text;
-            model.webindexname = txtWebName.Text;
+            model.websitename = txtWebName.Text;
+            model.webindexname = TxtSiteName.Text;
             model.companyname = TxtCompanyName.Text;
             model.email = TxtEmail.Text;
             model.phone = TxtPhone.Text;

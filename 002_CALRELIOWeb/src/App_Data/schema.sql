@@ -11,7 +11,7 @@ CREATE TABLE Users (id INTEGER PRIMARY KEY, username TEXT NOT NULL DEFAULT '', e
 CREATE TABLE WebInfo (id INTEGER PRIMARY KEY, websitename TEXT NOT NULL DEFAULT '', webindexname TEXT NOT NULL DEFAULT '', companyname TEXT NOT NULL DEFAULT '', email TEXT NOT NULL DEFAULT '', phone TEXT NOT NULL DEFAULT '', allphone TEXT NOT NULL DEFAULT '', postcode TEXT NOT NULL DEFAULT '', address TEXT NOT NULL DEFAULT '', QQ TEXT NOT NULL DEFAULT '', description TEXT NOT NULL DEFAULT '', keywords TEXT NOT NULL DEFAULT '', record TEXT NOT NULL DEFAULT '', copyright TEXT NOT NULL DEFAULT '', templatepath TEXT NOT NULL DEFAULT '', footwords TEXT NOT NULL DEFAULT '', yingxiao TEXT NOT NULL DEFAULT '', hotsearch TEXT NOT NULL DEFAULT '');
 
 -- 菜单 1、2 是两个菜单组的根（各自是自己的父菜单和组）；顶级菜单以它们为父
-INSERT INTO Menu (Id, Name, FatherMenuId, Types, Groups) VALUES (1, '主菜单', 1, 1, 1);
+INSERT INTO Menu (Id, Name, FatherMenuId, Types, Groups) VALUES (1, '首页', 1, 1, 1);
 INSERT INTO Menu (Id, Name, FatherMenuId, Types, Groups) VALUES (2, '副菜单', 2, 1, 2);
 INSERT INTO WebInfo (id, websitename, webindexname, templatepath, hotsearch) VALUES (1, 'CALRELIO', '首页', 'default/', '');
 -- 产品分类 1 是所有分类的根

@@ -61,7 +61,7 @@ namespace CALRELIO.Web.Admin.Articles
                 TxtDes.Text = model.description;
                 TxtKeyWords.Text = model.keywords;
                 TxtSource.Text = model.source;
-                CBTui.Checked = (model.hot == 1 ? true : false);
+                CBTui.Checked = (model.tui == 1 ? true : false);
                 if (model.types == "2")
                 {
                     ImgHandPic.ImageUrl = model.handpic;
@@ -106,11 +106,11 @@ namespace CALRELIO.Web.Admin.Articles
                 CALRELIO.Common.PicPro picpro = new CALRELIO.Common.PicPro();
                 model.handpic = ConfigurationManager.AppSettings["UpLoadShow"] + picpro.UpLoadImageAndThumb(FUHandPic, PublicMethod.OutTimeTicks())[1].ToString();
             }
-            model.hot = 0;
+            model.tui = 0;
             model.types = LblType.Text;
             if (CBTui.Checked)
             {
-                model.hot = 1;
+                model.tui = 1;
             }
             model.productUrl = "";
             model.productprice = "";

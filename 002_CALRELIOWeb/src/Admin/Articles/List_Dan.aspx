@@ -1,0 +1,33 @@
+<%@ Page Language="C#" AutoEventWireup="true" CodeBehind="List_Dan.aspx.cs" Inherits="CALRELIO.Web.Admin.Articles.List_Dan" %>
+<!DOCTYPE html>
+<html>
+<head runat="server">
+    <meta charset="utf-8" />
+    <title>单页列表</title>
+</head>
+<body>
+    <form id="form1" runat="server">
+        <h2>单页列表</h2>
+        <asp:GridView ID="gridView" runat="server" AutoGenerateColumns="False" DataKeyNames="id"
+            AllowPaging="True" PageSize="20" EmptyDataText="暂无单页"
+            OnPageIndexChanging="gridView_PageIndexChanging" OnRowCreated="gridView_OnRowCreated"
+            OnRowDataBound="gridView_RowDataBound" OnRowDeleting="gridView_RowDeleting">
+            <Columns>
+                <asp:TemplateField HeaderText="选择">
+                    <ItemTemplate><asp:CheckBox ID="DeleteThis" runat="server" /></ItemTemplate>
+                </asp:TemplateField>
+                <asp:BoundField DataField="id" HeaderText="编号" />
+                <asp:BoundField DataField="title" HeaderText="标题" />
+                <asp:BoundField DataField="addtime" HeaderText="添加时间" />
+                <asp:TemplateField HeaderText="操作">
+                    <ItemTemplate>
+                        <a href='Modify.aspx?id=<%# Eval("id") %>'>修改</a>
+                        <asp:LinkButton ID="LinkButton1" runat="server" CommandName="Delete" Text="删除" />
+                    </ItemTemplate>
+                </asp:TemplateField>
+            </Columns>
+        </asp:GridView>
+        <p><asp:Button ID="btnDelete" runat="server" Text="删除选中" OnClick="btnDelete_Click" /></p>
+    </form>
+</body>
+</html>

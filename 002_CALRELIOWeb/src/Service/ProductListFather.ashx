@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="ProductListFather.ashx.cs" Class="CALRELIO.Web.Service.ProductListFather" %>

@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="addmsg.ashx.cs" Class="CALRELIO.Web.Service.AddMsg" %>

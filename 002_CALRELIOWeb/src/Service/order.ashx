@@ -1,0 +1,1 @@
+<%@ WebHandler Language="C#" CodeBehind="order.ashx.cs" Class="CALRELIO.Web.Service.Order" %>
