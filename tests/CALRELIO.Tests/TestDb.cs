@@ -20,16 +20,15 @@ namespace CALRELIO.Tests
 
         public static void Execute(string sql)
         {
-            using (SqliteConnection conn = new SqliteConnection("Data Source=" + Path.Combine((string)AppDomain.CurrentDomain.GetData("DataDirectory"), "calrelio.db")))
-            {
-                conn.Open();
-                new SqliteCommand(sql, conn).ExecuteNonQuery();
-            }
+            Scalar(Path.Combine((string)AppDomain.CurrentDomain.GetData("DataDirectory"), "calrelio.db"), sql);
         }
 
-        public static object Scalar(string sql)
+        /// <summary>
+        /// Runs sql on the database file and returns the first value it selects.
+        /// </summary>
+        public static object Scalar(string file, string sql)
         {
-            using (SqliteConnection conn = new SqliteConnection("Data Source=" + Path.Combine((string)AppDomain.CurrentDomain.GetData("DataDirectory"), "calrelio.db")))
+            using (SqliteConnection conn = new SqliteConnection("Data Source=" + file))
             {
                 conn.Open();
                 return new SqliteCommand(sql, conn).ExecuteScalar();
