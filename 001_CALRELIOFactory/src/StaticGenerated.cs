@@ -26,17 +26,7 @@ namespace CALRELIO.Factory
         /// </summary>
         public bool StaticIndex()
         {
-            try
-            {
-                string html = Fill("index.html", "1", 0, 1);
-                File.WriteAllText(Path.Combine(SiteRoot(), "index.html"), html);
-                File.WriteAllText(OutputPath("1.html"), html);
-                return true;
-            }
-            catch
-            {
-                return false;
-            }
+            return WritePage("index.html", true);
         }
 
         /// <summary>
@@ -81,27 +71,33 @@ namespace CALRELIO.Factory
 
         public bool StaticMessageBoard()
         {
-            return WritePage("messageboard.html");
+            return WritePage("messageboard.html", false);
         }
 
         public bool StaticProductOrder()
         {
-            return WritePage("order.html");
+            return WritePage("order.html", false);
         }
 
         public void StaticSearch()
         {
-            WritePage("search.html");
+            WritePage("search.html", false);
         }
 
         /// <summary>
-        /// 首页之外的独立页面（留言、订单、搜索），与首页一样以主菜单 1 为位置，写到 OutputDirectoryShow 下的同名文件
+        /// 不分页的页面（首页、留言、订单、搜索）：以主菜单 1 为位置，写到 OutputDirectoryShow 下的同名文件；
+        /// 首页写为 1.html，并写到网站根目录的 index.html
         /// </summary>
-        private bool WritePage(string template)
+        private bool WritePage(string template, bool home)
         {
             try
             {
-                File.WriteAllText(OutputPath(template), Fill(template, "1", 0, 1));
+                string html = Fill(template, "1", 0, 1);
+                File.WriteAllText(OutputPath(home ? "1.html" : template), html);
+                if (home)
+                {
+                    File.WriteAllText(Path.Combine(SiteRoot(), "index.html"), html);
+                }
                 return true;
             }
             catch
