@@ -30,7 +30,8 @@ namespace CALRELIO.Common
         {
             string fileName = UpLoadImage(fileUpload, name);
             string thumbName = "mm" + fileName;
-            using (System.Drawing.Image image = System.Drawing.Image.FromFile(Folder() + fileName))
+            string folder = Folder();
+            using (System.Drawing.Image image = System.Drawing.Image.FromFile(folder + fileName))
             {
                 int width = image.Width > ThumbWidth ? ThumbWidth : image.Width;
                 int height = image.Height * width / image.Width;
@@ -40,7 +41,7 @@ namespace CALRELIO.Common
                     {
                         g.DrawImage(image, 0, 0, width, height);
                     }
-                    thumb.Save(Folder() + thumbName, image.RawFormat);
+                    thumb.Save(folder + thumbName, image.RawFormat);
                 }
             }
             return new string[] { fileName, thumbName };
