@@ -175,7 +175,9 @@ namespace CALRELIO.Tests
             Assert.Contains("添加成功", Save("/Admin/MessageBoard1/Add.aspx", new Dictionary<string, string> { { "TxtName", "张三" }, { "TxtTitle", "A10留言" }, { "TxtContent", "A10内容" } }));
             long id = Id("select id from MessageBoard where title='A10留言'");
             Assert.Contains("A10留言", b.Get("/Admin/MessageBoard1/List.aspx"));
-            Assert.Contains("A10内容", b.Get("/Admin/MessageBoard1/Show.aspx?id=" + id));
+            string shown = b.Get("/Admin/MessageBoard1/Show.aspx?id=" + id);
+            Assert.Contains("A10内容", shown);
+            Assert.Contains("value=\"张三\"", shown);
 
             Assert.Contains("修改成功", Save("/Admin/MessageBoard1/Modify.aspx?id=" + id, new Dictionary<string, string> { { "TxtTitle", "A10留言改" } }));
             Assert.Equal("A10留言改", site.Scalar("select title from MessageBoard where id=" + id));

@@ -35,6 +35,7 @@ namespace CALRELIO.Web.Admin.MessageBoard1
             CALRELIO.Model.MessageBoard model = bll.GetModel(id);
             this.TxtContent.Text = model.content;
             this.TxtEmail.Text = model.email;
+            this.TxtName.Text = model.name;
             this.TxtPhone.Text = model.phone;
             this.TxtQQ.Text = model.qq;
             this.Txttime.Text = model.addtime;
