@@ -758,7 +758,7 @@ namespace CALRELIO.Factory
                     {
                         // Every friendly link goes through the site's urljump page, with the
                         // target passed in the url query parameter unencoded.
-                        str.Append(loop.Replace("names", linkList[i].name).Replace("urls", "http://www.sitehost.example/urljump.html?url=" + linkList[i].url));
+                        str.Append(loop.Replace("names", linkList[i].name).Replace("urls", ConfigurationManager.AppSettings["UrlJump"] + linkList[i].url));
                     }
                     str.Append(boxjiewei);
                     return str.ToString();

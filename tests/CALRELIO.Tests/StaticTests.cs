@@ -50,7 +50,7 @@ INSERT INTO Links (id, name, url) VALUES (1, '友站', 'example.org');");
             Assert.Contains("<img src='/upload/1.jpg' alt='横幅' />", html);
             Assert.Contains("<li><a href='/html/3_2.html'>新品发布</a> 2026/12/02</li>", html);
             Assert.Contains("<li><a href='/html/4_1.html'>开业大吉</a></li>", html);
-            Assert.Contains("urljump.html?url=example.org'>友站</a>", html);
+            Assert.Contains("<a href='/urljump.html?url=example.org'>友站</a>", html);
         }
 
         [Fact]
