@@ -61,8 +61,13 @@ namespace CALRELIO.Tests
 
             Assert.Contains("不可删除", b.DeleteRow("/Admin/Menu/List.aspx?id=2", "A6有文章"));
             Assert.Equal(1L, site.Scalar("select count(*) from Menu where Name='A6有文章'"));
-            b.DeleteRow("/Admin/Menu/List.aspx?id=2", "A6空");
+            string html = b.DeleteRow("/Admin/Menu/List.aspx?id=2", "A6有文章", true);
+            Assert.Contains("不可删除", html);
+            Assert.Contains("<td>A6有文章</td>", html);
+            html = b.DeleteRow("/Admin/Menu/List.aspx?id=2", "A6空", true);
             Assert.Equal(0L, site.Scalar("select count(*) from Menu where Name='A6空'"));
+            Assert.Contains("<td>A6有文章</td>", html);
+            Assert.DoesNotContain("<td>A6空</td>", html);
         }
 
         [Fact]
@@ -138,7 +143,7 @@ namespace CALRELIO.Tests
             Assert.Contains("修改成功", Save("/Admin/Links/Modify.aspx?id=" + id, new Dictionary<string, string> { { "TxtLinkName", "A8文字改" } }));
             Assert.Equal("A8文字改", site.Scalar("select name from Links where id=" + id));
 
-            b.DeleteRow("/Admin/Links/List.aspx", "A8文字改");
+            b.DeleteRow("/Admin/Links/List.aspx", "A8文字改", true);
             Assert.Equal(0L, site.Scalar("select count(*) from Links where name='A8文字改'"));
         }
 

@@ -209,13 +209,20 @@ namespace CALRELIO.Tests
         }
 
         /// <summary>
-        /// Ticks the grid row whose cells hold text and presses 删除选中.
+        /// Ticks the grid row whose cells hold text and presses 删除选中, or with byLink presses the row's own 删除
+        /// link and accepts its confirm.
         /// </summary>
-        public string DeleteRow(string path, string text)
+        public string DeleteRow(string path, string text, bool byLink = false)
         {
             Get(path);
-            Match row = Regex.Match(Html, "<tr[^>]*>\\s*<td><input id=\"[^\"]*\" type=\"checkbox\" name=\"([^\"]*)\" />((?:(?!</tr>).)*" + Regex.Escape(text) + ")", RegexOptions.Singleline);
+            Match row = Regex.Match(Html, "<tr[^>]*>\\s*<td><input id=\"[^\"]*\" type=\"checkbox\" name=\"([^\"]*)\" />((?:(?!</tr>).)*" + Regex.Escape(text) + "(?:(?!</tr>).)*)", RegexOptions.Singleline);
             Assert.True(row.Success, text + " not in " + Html);
+            if (byLink)
+            {
+                Match link = Regex.Match(row.Groups[2].Value, "__doPostBack\\((?:'|&#39;)([^'&]+)");
+                Assert.True(link.Success, "no 删除 link in " + row.Value);
+                return Post(path, new Dictionary<string, string> { { "__EVENTTARGET", link.Groups[1].Value } });
+            }
             return Post(path, new Dictionary<string, string> { { row.Groups[1].Value, "on" }, { "btnDelete", "删除选中" } });
         }
     }

@@ -60,6 +60,8 @@ namespace CALRELIO.Web.Admin.Articles
         }
         protected void gridView_RowDeleting(object sender, GridViewDeleteEventArgs e)
         {
+            bll.DeleteList(gridView.DataKeys[e.RowIndex].Value.ToString());
+            BindData();
         }
         /// <summary>
         /// 选定需要删除的项

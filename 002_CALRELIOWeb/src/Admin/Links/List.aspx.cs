@@ -86,6 +86,8 @@ namespace CALRELIO.Web.Admin.Links
 
         protected void gridView_RowDeleting(object sender, GridViewDeleteEventArgs e)
         {
+            bll.DeleteList(gridView.DataKeys[e.RowIndex].Value.ToString());
+            BindData();
         }
         #endregion
 

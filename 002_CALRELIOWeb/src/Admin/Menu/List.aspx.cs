@@ -127,6 +127,16 @@ namespace CALRELIO.Web.Admin.Menu
         protected void gridView_RowDeleting(object sender, GridViewDeleteEventArgs e)
         {
 
+            string strId = gridView.DataKeys[e.RowIndex].Value.ToString();
+            if (new CALRELIO.BLL.Articles().GetList("menuid=" + strId).Tables[0].Rows.Count > 0)
+            {
+                CALRELIO.Common.MessageBox.ShowFail(this, "菜单" + bll.GetModel(int.Parse(strId)).Name + ",不可删除，因为有文章，请先删除文章。");
+            }
+            else
+            {
+                bll.Delete(int.Parse(strId));
+            }
+            BindData(int.Parse(lblid.Text));
         }
         /// <summary>
         /// 获取DataGrid中选中的记录ID

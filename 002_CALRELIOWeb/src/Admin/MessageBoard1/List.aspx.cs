@@ -75,6 +75,8 @@ namespace CALRELIO.Web.Admin.MessageBoard
 
         protected void gridView_RowDeleting(object sender, GridViewDeleteEventArgs e)
         {
+            bll.DeleteList(gridView.DataKeys[e.RowIndex].Value.ToString());
+            BindData();
         }
 
         /// <summary>

@@ -103,6 +103,8 @@ namespace CALRELIO.Web.Admin.ProductList
 
         protected void gridView_RowDeleting(object sender, GridViewDeleteEventArgs e)
         {
+            bll.DeleteList(gridView.DataKeys[e.RowIndex].Value.ToString());
+            BindData();
         }
         #endregion
 

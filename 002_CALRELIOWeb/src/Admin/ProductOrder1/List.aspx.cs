@@ -93,6 +93,8 @@ namespace CALRELIO.Web.Admin.ProductOrder
         }
         protected void gridView_RowDeleting(object sender, GridViewDeleteEventArgs e)
         {
+            bll.DeleteList(gridView.DataKeys[e.RowIndex].Value.ToString());
+            BindData();
         }
 
 

@@ -79,6 +79,8 @@ namespace CALRELIO.Web.Admin
 
         protected void gridView_RowDeleting(object sender, GridViewDeleteEventArgs e)
         {
+            bll.DeleteList(gridView.DataKeys[e.RowIndex].Value.ToString());
+            BindData();
         }
         #endregion
 

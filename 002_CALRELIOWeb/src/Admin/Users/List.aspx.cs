@@ -50,6 +50,8 @@ namespace CALRELIO.Web.Admin.Users
         protected void gridView_RowDeleting(object sender, GridViewDeleteEventArgs e)
         {
 
+            bll.DeleteList(gridView.DataKeys[e.RowIndex].Value.ToString());
+            BindData();
         }
         /// <summary>
         /// 获取DataGrid中选中的记录ID
