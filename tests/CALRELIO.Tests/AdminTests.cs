@@ -51,11 +51,31 @@ namespace CALRELIO.Tests
         public void LoginLocksAfterRepeatedFailures()
         {
             Browser b = new Browser(site);
-            for (int i = 0; i < 4; i++)
+            for (int i = 0; i < 3; i++)
             {
                 Assert.Contains("登陆失败", b.Login("wrong"));
             }
             Assert.Contains("系统登录锁定", b.Login());
+        }
+
+        [Fact]
+        public void AdminPagesAndTheirPostbacksStopAVisitorWhoIsNotLoggedIn()
+        {
+            Browser admin = new Browser(site);
+            admin.Login();
+            site.Scalar("insert into Links (name, url, orders, types) values ('A1访客链接', 'example.org', 1, 1)");
+            string link = site.Scalar("select id from Links where name='A1访客链接'").ToString();
+            foreach (string page in new[] { "/Admin/Menu/Modify.aspx?id=1", "/Admin/Links/Modify.aspx?id=" + link, "/Admin/Menu/Add.aspx", "/Admin/Users/List.aspx", "/Admin/Menu/List.aspx", "/Admin/Static/Static.aspx",
+                "/Admin/Articles/List.aspx", "/Admin/Articles/List_Dan.aspx", "/Admin/Articles/List_Duan.aspx", "/Admin/Articles/Add.aspx", "/Admin/PasswordChange.aspx" })
+            {
+                Browser visitor = new Browser(site);
+                Assert.DoesNotContain("__VIEWSTATE", visitor.Get(page));
+                Assert.Contains("您似乎没有登录", visitor.Html);
+                visitor.Html = admin.Get(page);
+                Assert.DoesNotContain("__VIEWSTATE", visitor.Post(page, new Dictionary<string, string> { { "TxtMenuName", "A1访客菜单" }, { "TxtLinkName", "A1访客改名" }, { "TxtOrders", "1" }, { "BtnSave", "保存" } }));
+            }
+            Assert.Equal(0L, site.Scalar("select count(*) from Menu where Name='A1访客菜单'"));
+            Assert.Equal("A1访客链接", site.Scalar("select name from Links where id=" + link));
         }
 
         [Fact]

@@ -84,6 +84,11 @@ namespace CALRELIO.Tests
             string found = b.Post("/Admin/Articles/List.aspx", new Dictionary<string, string> { { "txtSKeyword", "A7文" }, { "BtnSearchKey", "按标题搜索" } });
             Assert.Contains("A7文章", found);
             Assert.DoesNotContain("<td>A6", found);
+            Assert.Contains("<td>A7文章</td><td>A7栏目</td>", b.Get("/Admin/Articles/List.aspx?type=1"));
+            Assert.Contains("value=\"" + menu + "\">A7栏目</option>", b.Html);
+            Assert.DoesNotContain(">首页</option>", b.Html);
+            Assert.DoesNotContain("<td>A7文章</td>", b.Get("/Admin/Articles/List.aspx?type=2"));
+            Assert.DoesNotContain(">A7栏目</option>", b.Html);
 
             b.DeleteRow("/Admin/Articles/List.aspx", "<td>A7文章</td>");
             Assert.Equal(0L, site.Scalar("select count(*) from Articles where title='A7文章'"));
@@ -214,6 +219,8 @@ namespace CALRELIO.Tests
 
             Assert.Contains("<td>A12客户</td><td>A12产品</td>", b.Get("/Admin/ProductOrder1/List.aspx"));
             Assert.Contains("A12地址", b.Get("/Admin/ProductOrder1/Show.aspx?id=" + id));
+            site.Scalar("delete from ProductList where name='A12产品'");
+            Assert.Contains("产品已被删除", b.Get("/Admin/ProductOrder1/Show.aspx?id=" + id));
 
             b.DeleteRow("/Admin/ProductOrder1/List.aspx", "A12客户");
             Assert.Equal(0L, site.Scalar("select count(*) from ProductOrder where id=" + id));

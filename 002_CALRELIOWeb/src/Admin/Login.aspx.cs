@@ -30,7 +30,7 @@ namespace CALRELIO.Web.Admin
             if (Session["PassErrorCountAdmin"] != null && Session["PassErrorCountAdmin"].ToString() != "")
             {
                 int PassErrorCount = Convert.ToInt32(Session["PassErrorCountAdmin"]);
-                if (PassErrorCount > 3)
+                if (PassErrorCount >= 3)
                 {
                     txtUsername.Enabled = true;
                     txtPass.Enabled = true;

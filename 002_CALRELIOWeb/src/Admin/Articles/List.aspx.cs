@@ -18,6 +18,11 @@ namespace CALRELIO.Web.Admin.Articles
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Session["id"] == null)
+            {
+                Response.Write("<script>alert('您似乎没有登录，或登录已超时，请重新登录。');window.location.href ='../Login.aspx'</script>");
+                Response.End();
+            }
 
             if (!Page.IsPostBack)
             {
@@ -36,18 +41,18 @@ namespace CALRELIO.Web.Admin.Articles
                 gridView.DataSource = bll.GetList("types=" + tid + " and types in (1,2) order by id desc");
                 gridView.DataBind();
 
-                DDLSearch.DataSource = menuBll.GetList("  types= " + tid + " and types in (1,2)   and types=1 and types=2 order by orders asc");
+                DDLSearch.DataSource = menuBll.GetList("  types= " + tid + " and types in (1,2)   and id!=1 and id!=2 order by orders asc");
             }
             else
             {
                 DDLSearch.DataSource = menuBll.GetList("   id!=1 and id!=2 and types in (1,2)  order by orders asc");
+                gridView.DataSource = bll.GetList("1=1 and types in (1,2)  order by id desc");
+                gridView.DataBind();
             }
 
             DDLSearch.DataTextField = "Name";
             DDLSearch.DataValueField = "Id";
             DDLSearch.DataBind();
-            gridView.DataSource = bll.GetList("1=1 and types in (1,2)  order by id desc");
-            gridView.DataBind();
 
 
             DataCtrl();

@@ -10,6 +10,11 @@ namespace CALRELIO.Web.Admin.Articles
         private CALRELIO.BLL.Articles bll = new CALRELIO.BLL.Articles();
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Session["id"] == null)
+            {
+                Response.Write("<script>alert('您似乎没有登录，或登录已超时，请重新登录。');window.location.href ='../Login.aspx'</script>");
+                Response.End();
+            }
             if (!Page.IsPostBack)
             {
                 BindData();

@@ -10,12 +10,13 @@ namespace CALRELIO.Web.Admin.Links
     {
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Session["id"] == null)
+            {
+                Response.Write("<script>alert('您似乎没有登录，或登录已超时，请重新登录。');window.location.href ='../Login.aspx'</script>");
+                Response.End();
+            }
             if (!Page.IsPostBack)
             {
-                if (Session["id"] == null)
-                {
-                    Response.Write("<script>alert('您似乎没有登录，或登录已超时，请重新登录。');window.location.href ='../Login.aspx'</script>");
-                }
                 if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
                 {
                     int id = System.Convert.ToInt32(Request.Params["id"]);
@@ -37,6 +38,11 @@ namespace CALRELIO.Web.Admin.Links
         }
         protected void BtnSave_Click(object sender, EventArgs e)
         {
+            if (!CALRELIO.Common.PageValidate.IsNumber(TxtOrders.Text.Trim()))
+            {
+                Common.MessageBox.ShowFail(this, "同类排序，必须是数字！");
+                return;
+            }
             CALRELIO.Model.Links model = new CALRELIO.Model.Links();
             model.id = int.Parse(lblid.Text);
             model.name = TxtLinkName.Text;
@@ -53,6 +59,7 @@ namespace CALRELIO.Web.Admin.Links
                 }
                 CALRELIO.Common.PicPro picpro = new CALRELIO.Common.PicPro();
                 model.pic = picpro.UpLoadImage(FUpic, PublicMethod.OutTimeTicks());
+                model.types = 2;//图片链接
             }
             CALRELIO.BLL.Links bll = new CALRELIO.BLL.Links();
             bll.Update(model);

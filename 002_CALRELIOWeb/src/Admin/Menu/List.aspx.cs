@@ -12,6 +12,7 @@ namespace CALRELIO.Web.Admin.Menu
             if (Session["id"] == null)
             {
                 Response.Write("<script>alert('您似乎没有登录，或登录已超时，请重新登录。');window.location.href ='../Login.aspx'</script>");
+                Response.End();
             }
             if (!Page.IsPostBack)
             {

@@ -14,6 +14,11 @@ namespace CALRELIO.Web.Admin.Menu
         CALRELIO.BLL.Menu bll = new CALRELIO.BLL.Menu();
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Session["id"] == null)
+            {
+                Response.Write("<script>alert('您似乎没有登录，或登录已超时，请重新登录。');window.location.href ='../Login.aspx'</script>");
+                Response.End();
+            }
             if (!IsPostBack)
             {
                 if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
@@ -57,6 +62,7 @@ namespace CALRELIO.Web.Admin.Menu
             if (this.TxtMenuName.Text.Trim().Length == 0)
             {
                 MessageBox.ShowSuccess(this, "菜单名称不能为空！");
+                return;
             }
             string str_Orders = this.TxtOrders.Text.Trim();
             if (!string.IsNullOrEmpty(str_Orders))

@@ -35,7 +35,8 @@ namespace CALRELIO.Web.Admin.ProductOrder1
             TxtAddress.Text = model.address;
             TxtContent.Text = model.content;
             TxtEmail.Text = model.email;
-            TxtKeMu.Text = pbll.GetModel(Convert.ToInt32(model.productid)).name;
+            CALRELIO.Model.ProductList pmodel = pbll.GetModel(Convert.ToInt32(model.productid));
+            TxtKeMu.Text = pmodel != null ? pmodel.name : "产品已被删除";
             TxtPhone.Text = model.phone;
             TxtQQ.Text = model.qq;
             TxtName.Text = model.name;

@@ -55,6 +55,7 @@ namespace CALRELIO.Web
                 catch
                 {
                     CALRELIO.Common.MessageBox.Show(this, "上传失败，请重试（网络原因）");
+                    return;
                 }
             }
             #endregion

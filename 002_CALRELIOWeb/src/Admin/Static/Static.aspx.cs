@@ -10,6 +10,11 @@ namespace CALRELIO.Web.Admin.Static
         CALRELIO.Factory.StaticGenerated Statics = new CALRELIO.Factory.StaticGenerated();
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Session["id"] == null)
+            {
+                Response.Write("<script>alert('您似乎没有登录，或登录已超时，请重新登录。');window.location.href ='../Login.aspx'</script>");
+                Response.End();
+            }
             if (!IsPostBack)
             {
                 BindData();
