@@ -57,8 +57,8 @@ namespace CALRELIO.Web.Admin
             string username = PageValidate.InputText(txtUsername.Text.Trim(), 30);
             string pass = PageValidate.InputText(txtPass.Text.Trim(), 30);
             CALRELIO.BLL.Admin bllLogin = new CALRELIO.BLL.Admin();
-            List<CALRELIO.Model.Admin> LeaderMsgList = bllLogin.GetModelListForLogin(username, pass);
-            if (LeaderMsgList.Count != 1)
+            List<CALRELIO.Model.Admin> adminList = bllLogin.GetModelListForLogin(username, pass);
+            if (adminList.Count != 1)
             {
                 lblMsg.Text = "登陆失败：用户名或密码错误。 ";
                 if (Session["PassErrorCountAdmin"] != null && Session["PassErrorCountAdmin"].ToString() != "")
@@ -74,8 +74,8 @@ namespace CALRELIO.Web.Admin
             }
             else
             {
-                SessionHelper.Add("id", LeaderMsgList[0].id.ToString());
-                Cookies.SetCookies("nikename", LeaderMsgList[0].nikename, 30);
+                SessionHelper.Add("id", adminList[0].id.ToString());
+                Cookies.SetCookies("nikename", adminList[0].nikename, 30);
                 Response.Redirect("default.aspx");
             }
         }

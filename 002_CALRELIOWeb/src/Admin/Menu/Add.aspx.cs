@@ -71,7 +71,6 @@ namespace CALRELIO.Web.Admin.Menu
             if (type == 3)
             {
                 //插入一篇文章
-                CALRELIO.BLL.Menu bllrim = new CALRELIO.BLL.Menu();
                 CALRELIO.Model.Articles modelArt = new CALRELIO.Model.Articles();
                 modelArt.addtime = PublicMethod.GetSystemTime();
                 modelArt.keywords = TxtKeywords.Text.Trim();
@@ -85,20 +84,19 @@ namespace CALRELIO.Web.Admin.Menu
                 modelArt.states = 1;
                 bllArt.Add(modelArt);
 
-                model.url = bllrim.GetMaxId() + "_" + (bllArt.GetMaxId() - 1).ToString() + ".html";
+                model.url = bll.GetMaxId() + "_" + (bllArt.GetMaxId() - 1).ToString() + ".html";
                 id = bllArt.GetMaxId() - 1;
             }
             model.Groups = int.Parse(lblid.Text);
             model.states = 1;
             model.templateart = templateart.Text;
             model.templatelist = templatelist.Text;
-            CALRELIO.BLL.Menu bllpd = new CALRELIO.BLL.Menu();
             bll.Add(model);
 
             if (type == 3)
             {
                 CALRELIO.Model.Articles modelArt = bllArt.GetModel(id);
-                modelArt.menuid = bllpd.GetMaxId() - 1;
+                modelArt.menuid = bll.GetMaxId() - 1;
                 bllArt.Update(modelArt);
             }
             Common.MessageBox.ShowAndRedirect(this, "保存成功", "List.aspx?id=" + lblid.Text);
