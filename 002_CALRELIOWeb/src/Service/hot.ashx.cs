@@ -24,9 +24,9 @@ namespace CALRELIO.Web.Service
                 {
                     id = context.Request.Params["id"];
                 }
-                CALRELIO.BLL.Articles a = new CALRELIO.BLL.Articles();
+                CALRELIO.BLL.Articles bll = new CALRELIO.BLL.Articles();
 
-                a.Hot(int.Parse(id));
+                bll.Hot(int.Parse(id));
             }
             else
             {

@@ -52,8 +52,8 @@ namespace CALRELIO.Web.Admin.Links
                     CALRELIO.Common.MessageBox.ShowFail(this, "图片过大，请裁剪。");
                     return;
                 }
-                CALRELIO.Common.PicPro PP = new CALRELIO.Common.PicPro();
-                FileName = PP.UpLoadImage(FUpic, PublicMethod.OutTimeTicks());
+                CALRELIO.Common.PicPro picpro = new CALRELIO.Common.PicPro();
+                FileName = picpro.UpLoadImage(FUpic, PublicMethod.OutTimeTicks());
             }
             #endregion
 
@@ -67,14 +67,14 @@ namespace CALRELIO.Web.Admin.Links
                 types = 2;//图片链接
             }
 
-            CALRELIO.Model.Links LD = new CALRELIO.Model.Links();
-            LD.name = name;
-            LD.url = url;
-            LD.pic = pic;
-            LD.orders = orders;
-            LD.types = types;
-            CALRELIO.BLL.Links BP = new CALRELIO.BLL.Links();
-            BP.Add(LD);
+            CALRELIO.Model.Links model = new CALRELIO.Model.Links();
+            model.name = name;
+            model.url = url;
+            model.pic = pic;
+            model.orders = orders;
+            model.types = types;
+            CALRELIO.BLL.Links bll = new CALRELIO.BLL.Links();
+            bll.Add(model);
             CALRELIO.Common.MessageBox.ShowAndRedirect(this, "保存成功！", "List.aspx");
         }
 

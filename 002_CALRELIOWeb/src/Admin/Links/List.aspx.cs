@@ -50,9 +50,9 @@ namespace CALRELIO.Web.Admin.Links
             this.gridView.DataBind();
             for (int i = 0; i < gridView.Rows.Count; i++)
             {
-                string a = gridView.Rows[i].Cells[4].Text;
-                if (a!="&nbsp;")
-                gridView.Rows[i].Cells[4].Text="<img src='"+ConfigurationManager.AppSettings["uploadshow"]+ a +"'/>";
+                string pic = gridView.Rows[i].Cells[4].Text;
+                if (pic!="&nbsp;")
+                gridView.Rows[i].Cells[4].Text="<img src='"+ConfigurationManager.AppSettings["uploadshow"]+ pic +"'/>";
             }
         }
 

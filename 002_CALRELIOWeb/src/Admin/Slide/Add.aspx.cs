@@ -49,8 +49,8 @@ namespace CALRELIO.Web
                 }
                 try
                 {
-                    CALRELIO.Common.PicPro PP = new PicPro();
-                    SlideFileName = ConfigurationManager.AppSettings["UpLoadShow"] + PP.UpLoadImage(FUSlide, PublicMethod.OutTimeTicks());////上传
+                    CALRELIO.Common.PicPro picpro = new PicPro();
+                    SlideFileName = ConfigurationManager.AppSettings["UpLoadShow"] + picpro.UpLoadImage(FUSlide, PublicMethod.OutTimeTicks());////上传
                 }
                 catch
                 {
@@ -61,30 +61,30 @@ namespace CALRELIO.Web
             #endregion
 
             //定义
-            CALRELIO.Model.SlidePicUrl PMSlide = new CALRELIO.Model.SlidePicUrl();
-            PMSlide.pic = SlideFileName;
-            PMSlide.url = this.TxtUrl.Text;
+            CALRELIO.Model.SlidePicUrl model = new CALRELIO.Model.SlidePicUrl();
+            model.pic = SlideFileName;
+            model.url = this.TxtUrl.Text;
             //1 图片在上 2顺序
-            PMSlide.orders = TxtOrders.Text == "" ? 0 : int.Parse(TxtOrders.Text);
-            PMSlide.name = txtname.Text;
-            PMSlide.types = int.Parse(DDLSlideType.SelectedValue);
+            model.orders = TxtOrders.Text == "" ? 0 : int.Parse(TxtOrders.Text);
+            model.name = txtname.Text;
+            model.types = int.Parse(DDLSlideType.SelectedValue);
             //提交的类型
 
             string typeUrl = "";
             //木有参数就是幻灯
-            PMSlide.types = 1;
+            model.types = 1;
 
             //有参数就是真的参数
             if (Request.Params["type"] != null && Request.Params["type"].Trim() != "")
             {
-                PMSlide.types = Convert.ToInt32(Request.Params["type"]);
-                typeUrl = PMSlide.types.ToString();
+                model.types = Convert.ToInt32(Request.Params["type"]);
+                typeUrl = model.types.ToString();
             }
             //先放置为1
-            PMSlide.states = 1;
-            CALRELIO.BLL.SlidePicUrl PMSlide_bll = new CALRELIO.BLL.SlidePicUrl();
+            model.states = 1;
+            CALRELIO.BLL.SlidePicUrl bll = new CALRELIO.BLL.SlidePicUrl();
             //添加
-            PMSlide_bll.Add(PMSlide);
+            bll.Add(model);
             //跳转
 
             if (DDLSlideType.SelectedValue != "1")
