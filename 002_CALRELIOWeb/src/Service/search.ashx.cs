@@ -26,7 +26,7 @@ namespace CALRELIO.Web.Service
                 if ((context.Request.Params["q"] != null) && (context.Request.Params["q"].Trim() != ""))
                 {
                     CALRELIO.BLL.Articles bll = new CALRELIO.BLL.Articles();
-                    string q = context.Request.Params["q"].ToString();
+                    string q = context.Request.Params["q"];
                     string str = "";
                     List<CALRELIO.Model.Articles> listModel = bll.GetModelList("title like '%" + q.Replace("'", "''") + "%'  and types!=4");
                     if (listModel.Count < 1)

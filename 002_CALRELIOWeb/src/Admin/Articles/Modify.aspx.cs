@@ -123,7 +123,6 @@ namespace CALRELIO.Web.Admin.Articles
             model.downurl = "";
             model.discuss = "";
             model.states = 1;
-            CALRELIO.BLL.Articles bll = new CALRELIO.BLL.Articles();
             bll.Update(model);
             if (LblType.Text == "4")
             {

@@ -90,7 +90,6 @@ namespace CALRELIO.Web.Admin.Menu
             model.states = 1;
             model.templateart = this.templateart.Text;
             model.templatelist = this.templatelist.Text;
-            CALRELIO.BLL.Menu bll = new CALRELIO.BLL.Menu();
             bll.Update(model);
 
             MessageBox.ShowAndRedirect(this, "保存成功", "List.aspx?id=" + this.LblGroup.Text);

@@ -22,9 +22,8 @@ namespace CALRELIO.Web.Admin.MessageBoard1
             {
                 if (Request.Params["id"] != null && Request.Params["id"].Trim() != "")
                 {
-                    string id = Request.Params["id"];
-                    int Id = Convert.ToInt32(id);
-                    ShowInfo(Id);
+                    int id = Convert.ToInt32(Request.Params["id"]);
+                    ShowInfo(id);
                 }
             }
         }

@@ -60,16 +60,14 @@ namespace CALRELIO.Web.Admin.ProductList
             {
 
 
-                CALRELIO.Model.ProductList Model = new CALRELIO.Model.ProductList();
-                string id1 = gridView.Rows[i].Cells[3].Text;
-                Model = bll.GetModel(int.Parse(id1));
-                if (Model == null)
+                CALRELIO.Model.ProductList model = bll.GetModel(int.Parse(gridView.Rows[i].Cells[3].Text));
+                if (model == null)
                 {
                     gridView.Rows[i].Cells[3].Text = "已删除";
                 }
                 else
                 {
-                    gridView.Rows[i].Cells[3].Text = Model.name;
+                    gridView.Rows[i].Cells[3].Text = model.name;
                 }
             }
         }

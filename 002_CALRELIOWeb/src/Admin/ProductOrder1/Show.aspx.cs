@@ -21,8 +21,7 @@ namespace CALRELIO.Web.Admin.ProductOrder1
             {
                 if ((Request.Params["id"] != null) && (Request.Params["id"].Trim() != ""))
                 {
-                    string id1 = Request.Params["id"];
-                    int id = Convert.ToInt32(id1);
+                    int id = Convert.ToInt32(Request.Params["id"]);
                     ShowInfo(id);
                 }
             }

@@ -22,7 +22,6 @@ namespace CALRELIO.Web.Admin.Users
         }
         private void BindData()
         {
-            CALRELIO.BLL.Users bll = new CALRELIO.BLL.Users();
             gridView.DataSource = bll.GetList("1=1   order by id desc");
             gridView.DataBind();
         }
