@@ -64,7 +64,7 @@ namespace CALRELIO.Factory
         /// <summary>
         /// 全部文章页（片段没有页面）
         /// </summary>
-        public string StaticArtALl()
+        public string StaticArtAll()
         {
             return Run(delegate { return ArticlePages("menuid!=0 and types!=4"); });
         }

@@ -73,7 +73,7 @@ INSERT INTO Links (id, name, url) VALUES (1, '友站', 'example.org');");
         [Fact]
         public void ArticlePageHoldsItsContentAndCountsItsHit()
         {
-            Assert.Equal("生成完成，共生成 4 个页面。", new StaticGenerated().StaticArtALl());
+            Assert.Equal("生成完成，共生成 4 个页面。", new StaticGenerated().StaticArtAll());
 
             string html = Read("html/4_1.html");
             Assert.Contains("<h1>开业大吉</h1>", html);

@@ -7,7 +7,7 @@ using CALRELIO.BLL;
 
 namespace CALRELIO.Web.Admin.ProductList
 {
-    public partial class LIst : System.Web.UI.Page
+    public partial class List : System.Web.UI.Page
     {
         private CALRELIO.BLL.ProductList bll = new CALRELIO.BLL.ProductList();
         protected void Page_Load(object sender, EventArgs e)

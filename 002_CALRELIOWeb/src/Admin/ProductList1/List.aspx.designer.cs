@@ -1,6 +1,6 @@
 namespace CALRELIO.Web.Admin.ProductList
 {
-    public partial class LIst
+    public partial class List
     {
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;
         protected global::System.Web.UI.WebControls.LinkButton LinkButton2;

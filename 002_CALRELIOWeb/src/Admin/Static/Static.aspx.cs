@@ -69,14 +69,14 @@ namespace CALRELIO.Web.Admin.Static
         }
         protected void BtnArtAll_Click(object sender, EventArgs e)
         {
-            CALRELIO.Common.MessageBox.Show(this, Statics.StaticArtALl());
+            CALRELIO.Common.MessageBox.Show(this, Statics.StaticArtAll());
         }
 
         protected void btn_staticAll_Click(object sender, EventArgs e)
         {
             Statics.StaticIndex();
             Statics.StaticMenu_All();
-            Statics.StaticArtALl();
+            Statics.StaticArtAll();
             Statics.StaticMessageBoard();
             Statics.StaticProductOrder();
         }
