@@ -75,7 +75,7 @@ namespace CALRELIO.Tests
         {
             site.Scalar("insert into Menu (Name, FatherMenuId, Types, Groups) values ('A7栏目', 1, 1, 1)");
             long menu = Id("select Id from Menu where Name='A7栏目'");
-            Assert.Contains("保存成功", Save("/Admin/Articles/Add.aspx", new Dictionary<string, string> { { "DDLMenyID", menu.ToString() }, { "TxtTitle", "A7文章" }, { "TxtContent", "<p>内容</p>" } }));
+            Assert.Contains("保存成功", Save("/Admin/Articles/Add.aspx", new Dictionary<string, string> { { "DDLMenuID", menu.ToString() }, { "TxtTitle", "A7文章" }, { "TxtContent", "<p>内容</p>" } }));
             Assert.Equal("<p>内容</p>", site.Scalar("select content from Articles where title='A7文章'"));
             Assert.Equal(1L, site.Scalar("select types from Articles where title='A7文章'"));
 
@@ -100,7 +100,7 @@ namespace CALRELIO.Tests
             site.Scalar("insert into Menu (Name, FatherMenuId, Types, Groups) values ('A7图片', 1, 2, 1)");
             long menu = Id("select Id from Menu where Name='A7图片'");
 
-            Assert.Contains("保存成功", Save("/Admin/Articles/Add.aspx?type=2", new Dictionary<string, string> { { "DDLMenyID", menu.ToString() }, { "TxtTitle", "A7图" }, { "FUHandPic", "@file:p.gif" } }));
+            Assert.Contains("保存成功", Save("/Admin/Articles/Add.aspx?type=2", new Dictionary<string, string> { { "DDLMenuID", menu.ToString() }, { "TxtTitle", "A7图" }, { "FUHandPic", "@file:p.gif" } }));
 
             string handpic = (string)site.Scalar("select handpic from Articles where title='A7图'");
             Assert.StartsWith("/upload/mm", handpic);

@@ -66,7 +66,7 @@
             </tr>
             <tr>
                 <td>备案号：</td>
-                <td><asp:TextBox ID="TxtRecode" runat="server" Width="400" /></td>
+                <td><asp:TextBox ID="TxtRecord" runat="server" Width="400" /></td>
             </tr>
             <tr>
                 <td>版权：</td>

@@ -40,7 +40,7 @@ namespace CALRELIO.Web.Admin
             this.txtWebName.Text = model.websitename;
             this.TxtTemplate.Text = model.templatepath;
             this.TxtSiteName.Text = model.webindexname;
-            this.TxtRecode.Text = model.record;
+            this.TxtRecord.Text = model.record;
             this.TxtQQ.Text = model.QQ;
             this.TxtPost.Text = model.postcode;
             this.TxtPhone.Text = model.phone;
@@ -121,7 +121,7 @@ namespace CALRELIO.Web.Admin
             model.QQ = TxtQQ.Text;
             model.description = TxtDes.Text;
             model.keywords = TxtKeywords.Text;
-            model.record = TxtRecode.Text;
+            model.record = TxtRecord.Text;
             model.copyright = TxtCopyright.Text;
             model.templatepath = TxtTemplate.Text;
             model.footwords = TxtFootWords.Text;

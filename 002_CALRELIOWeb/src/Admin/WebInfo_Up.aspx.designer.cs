@@ -19,7 +19,7 @@ namespace CALRELIO.Web.Admin
         protected global::System.Web.UI.WebControls.TextBox TxtQQ;
         protected global::System.Web.UI.WebControls.TextBox TxtDes;
         protected global::System.Web.UI.WebControls.TextBox TxtKeywords;
-        protected global::System.Web.UI.WebControls.TextBox TxtRecode;
+        protected global::System.Web.UI.WebControls.TextBox TxtRecord;
         protected global::System.Web.UI.WebControls.TextBox TxtCopyright;
         protected global::System.Web.UI.WebControls.TextBox TxtTemplate;
         protected global::System.Web.UI.WebControls.TextBox TxtFootWords;

@@ -27,21 +27,21 @@ namespace CALRELIO.Web.Admin.Articles
             if (Request.Params["type"] != null && Request.Params["type"].Trim() != "")
             {
                 type = System.Convert.ToInt32(Request.Params["type"]);
-                DDLMenyID.DataSource = bll.GetList("  types= " + type + " and id!=1 and id!=2 and types in (1,2) order by orders asc");
+                DDLMenuID.DataSource = bll.GetList("  types= " + type + " and id!=1 and id!=2 and types in (1,2) order by orders asc");
             }
             else
             {
-                DDLMenyID.DataSource = bll.GetList("   id!=1 and id!=2 and types in (1,2) order by orders asc");
+                DDLMenuID.DataSource = bll.GetList("   id!=1 and id!=2 and types in (1,2) order by orders asc");
             }
             if (type != 4)
             {
-                DDLMenyID.DataTextField = "Name";
-                DDLMenyID.DataValueField = "Id";
-                DDLMenyID.DataBind();
+                DDLMenuID.DataTextField = "Name";
+                DDLMenuID.DataValueField = "Id";
+                DDLMenuID.DataBind();
             }
             else
             {
-                DDLMenyID.Items.Add(new ListItem("片段类型，不需要栏目", "0"));
+                DDLMenuID.Items.Add(new ListItem("片段类型，不需要栏目", "0"));
             }
             LblType.Text = type.ToString();
         }
@@ -59,7 +59,7 @@ namespace CALRELIO.Web.Admin.Articles
             model.author = "超级管理员";
             model.authorid = 1;
             model.content = TxtContent.Text;
-            model.menuid = int.Parse(DDLMenyID.SelectedValue);
+            model.menuid = int.Parse(DDLMenuID.SelectedValue);
             model.addtime = PublicMethod.GetSystemTime();
             model.addtimeunix = PublicMethod.GetUnixTime();
             model.source = TxtSource.Text;
@@ -74,7 +74,7 @@ namespace CALRELIO.Web.Admin.Articles
             if (LblType.Text == "0")
             {
                 CALRELIO.BLL.Menu bllmenu = new CALRELIO.BLL.Menu();
-                model.types = bllmenu.GetModel(int.Parse(DDLMenyID.SelectedValue)).Types.ToString();
+                model.types = bllmenu.GetModel(int.Parse(DDLMenuID.SelectedValue)).Types.ToString();
             }
             model.tui = 0;
             if (CBTui.Checked)

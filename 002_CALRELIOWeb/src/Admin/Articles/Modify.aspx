@@ -14,7 +14,7 @@
         <table>
             <tr>
                 <td>所属栏目：</td>
-                <td><asp:DropDownList ID="DDLMenyID" runat="server" /></td>
+                <td><asp:DropDownList ID="DDLMenuID" runat="server" /></td>
             </tr>
             <tr>
                 <td>标题：</td>

@@ -33,7 +33,7 @@ namespace CALRELIO.Web.Admin.Articles
             if (model.types == "4")
             {
                 //片段类型增加一个冒撇 然后绑定数据
-                DDLMenyID.Items.Add(new ListItem("片段类型，不可以修改栏目", "0"));
+                DDLMenuID.Items.Add(new ListItem("片段类型，不可以修改栏目", "0"));
                 TxtContent.Text = model.content;
                 TxtTitle.Text = model.title;
                 CBTui.Enabled = false;
@@ -51,16 +51,16 @@ namespace CALRELIO.Web.Admin.Articles
                 TxtKeyWords.Text = model.keywords;
                 TxtSource.Text = model.source;
                 FUHandPic.Enabled = false;
-                DDLMenyID.Items.Add(new ListItem("单页类型不可以修改栏目", "0"));
+                DDLMenuID.Items.Add(new ListItem("单页类型不可以修改栏目", "0"));
 
             }
             else
             {
-                DDLMenyID.DataSource = bllMenu.GetList("   id!=1 and id!=2  and types=" + model.types + " order by orders asc");
-                DDLMenyID.DataTextField = "Name";
-                DDLMenyID.DataValueField = "Id";
-                DDLMenyID.DataBind();
-                DDLMenyID.SelectedValue = model.menuid.ToString();
+                DDLMenuID.DataSource = bllMenu.GetList("   id!=1 and id!=2  and types=" + model.types + " order by orders asc");
+                DDLMenuID.DataTextField = "Name";
+                DDLMenuID.DataValueField = "Id";
+                DDLMenuID.DataBind();
+                DDLMenuID.SelectedValue = model.menuid.ToString();
                 TxtContent.Text = model.content;
                 TxtTitle.Text = model.title;
                 TxtDes.Text = model.description;
@@ -97,7 +97,7 @@ namespace CALRELIO.Web.Admin.Articles
             model.author = "超级管理员";
             model.authorid = 1;
             model.content = TxtContent.Text;
-            model.menuid = int.Parse(DDLMenyID.SelectedValue);
+            model.menuid = int.Parse(DDLMenuID.SelectedValue);
             if (LblType.Text == "3")
             {
                 model.menuid = int.Parse(lblMenuId.Text);

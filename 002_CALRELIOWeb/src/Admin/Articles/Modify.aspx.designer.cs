@@ -3,7 +3,7 @@ namespace CALRELIO.Web.Admin.Articles
     public partial class Modify
     {
         protected global::System.Web.UI.HtmlControls.HtmlForm form1;
-        protected global::System.Web.UI.WebControls.DropDownList DDLMenyID;
+        protected global::System.Web.UI.WebControls.DropDownList DDLMenuID;
         protected global::System.Web.UI.WebControls.Label LblType;
         protected global::System.Web.UI.WebControls.Label lblId;
         protected global::System.Web.UI.WebControls.Label lblMenuId;
