@@ -598,7 +598,7 @@ namespace CALRELIO.Factory
             }
         }
         /// <summary>
-        /// 文章锻炼
+        /// 文章段落
         /// </summary>
         /// <param name="dic">标签集合</param>
         /// <returns>文章段落</returns>
@@ -883,9 +883,6 @@ namespace CALRELIO.Factory
                 if (CountPage <= 8 && CountPage > 1)
                 {
                     //如果总页数<=8并且>1  显示所有
-                  string  tempCurrentPage = "";
-                  // tempCurrentPage is computed here but not read afterwards.
-                  tempCurrentPage = CountPage - CurrentPage == 1 ? "" : CurrentPage.ToString();
                     // CurrentPage is zero-based. Page 0 is "<MenuId>.html" and page n is
                     // "<MenuId>__n.html". With CountPage 5 and CurrentPage 2, the previous link is
                     // "__1", the numbered links run "", "__1" … "__4", and the next link is "__3".
@@ -1099,17 +1096,17 @@ namespace CALRELIO.Factory
         /// <summary>
         /// 文章列表替换函数
         /// </summary>
-        /// <param name="List">文章集合</param>
+        /// <param name="list">文章集合</param>
         /// <param name="rep">替换类型参数</param>
         /// <returns>文章列表字符串</returns>
-        private string LblReplace(List<CALRELIO.Model.Articles> List, string rep)
+        private string LblReplace(List<CALRELIO.Model.Articles> list, string rep)
         {
-            System.Text.StringBuilder strUlRsult = new System.Text.StringBuilder();
-            for (int i = 0; i < List.Count; i++)
+            System.Text.StringBuilder strUlResult = new System.Text.StringBuilder();
+            for (int i = 0; i < list.Count; i++)
             {
-                strUlRsult.Append(LblReplace(List[i], rep));
+                strUlResult.Append(LblReplace(list[i], rep));
             }
-            return strUlRsult.ToString();
+            return strUlResult.ToString();
         }
         /// <summary>
         /// 文章列表替换函
