@@ -32,7 +32,7 @@ namespace CALRELIO.Web.Admin
                 g.Clear(Color.White);
                 for (int i = 0; i < 6; i++)
                 {
-                    g.DrawLine(Pens.Silver, random.Next(70), random.Next(24), random.Next(70), random.Next(24));
+                    g.DrawLine(Pens.Silver, random.Next(image.Width), random.Next(image.Height), random.Next(image.Width), random.Next(image.Height));
                 }
                 g.DrawString(code, font, Brushes.DarkBlue, 4, 2);
                 image.Save(ms, ImageFormat.Png);
