@@ -7,7 +7,7 @@ using Xunit;
 namespace CALRELIO.Tests
 {
     /// <summary>
-    /// Login, admin home, logout, password and site info (A1-A5), through the started site.
+    /// Login, admin home, logout, password and site info, through the started site.
     /// </summary>
     [Collection("site")]
     public class AdminTests
@@ -63,8 +63,8 @@ namespace CALRELIO.Tests
         {
             Browser admin = new Browser(site);
             admin.Login();
-            site.Scalar("insert into Links (name, url, orders, types) values ('A1访客链接', 'example.org', 1, 1)");
-            string link = site.Scalar("select id from Links where name='A1访客链接'").ToString();
+            site.Scalar("insert into Links (name, url, orders, types) values ('访客链接', 'example.org', 1, 1)");
+            string link = site.Scalar("select id from Links where name='访客链接'").ToString();
             foreach (string page in new[] { "/Admin/Menu/Modify.aspx?id=1", "/Admin/Links/Modify.aspx?id=" + link, "/Admin/Menu/Add.aspx", "/Admin/Users/List.aspx", "/Admin/Menu/List.aspx", "/Admin/Static/Static.aspx",
                 "/Admin/Articles/List.aspx", "/Admin/Articles/List_Dan.aspx", "/Admin/Articles/List_Duan.aspx", "/Admin/Articles/Add.aspx", "/Admin/PasswordChange.aspx" })
             {
@@ -72,10 +72,10 @@ namespace CALRELIO.Tests
                 Assert.DoesNotContain("__VIEWSTATE", visitor.Get(page));
                 Assert.Contains("您似乎没有登录", visitor.Html);
                 visitor.Html = admin.Get(page);
-                Assert.DoesNotContain("__VIEWSTATE", visitor.Post(page, new Dictionary<string, string> { { "TxtMenuName", "A1访客菜单" }, { "TxtLinkName", "A1访客改名" }, { "TxtOrders", "1" }, { "BtnSave", "保存" } }));
+                Assert.DoesNotContain("__VIEWSTATE", visitor.Post(page, new Dictionary<string, string> { { "TxtMenuName", "访客菜单" }, { "TxtLinkName", "访客改名" }, { "TxtOrders", "1" }, { "BtnSave", "保存" } }));
             }
-            Assert.Equal(0L, site.Scalar("select count(*) from Menu where Name='A1访客菜单'"));
-            Assert.Equal("A1访客链接", site.Scalar("select name from Links where id=" + link));
+            Assert.Equal(0L, site.Scalar("select count(*) from Menu where Name='访客菜单'"));
+            Assert.Equal("访客链接", site.Scalar("select name from Links where id=" + link));
         }
 
         [Fact]

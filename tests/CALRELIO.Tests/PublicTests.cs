@@ -8,7 +8,7 @@ using Xunit;
 namespace CALRELIO.Tests
 {
     /// <summary>
-    /// The started site as a visitor uses it (P1-P7), and the static pages the back office writes for it (A14).
+    /// The started site as a visitor uses it, and the static pages the back office writes for it.
     /// </summary>
     [Collection("site")]
     public class PublicTests
@@ -54,44 +54,44 @@ namespace CALRELIO.Tests
         public void MessageFromTheBoardPageIsStored()
         {
             Browser b = new Browser(site);
-            Send(b, HttpMethod.Post, "/Service/addmsg.ashx", new Dictionary<string, string> { { "name", "访客" }, { "title", "P3留言" }, { "content", "你好" } });
+            Send(b, HttpMethod.Post, "/Service/addmsg.ashx", new Dictionary<string, string> { { "name", "访客" }, { "title", "Board留言" }, { "content", "你好" } });
 
             Assert.Equal("添加成功", b.Html);
-            Assert.Equal("你好", site.Scalar("select content from MessageBoard where title='P3留言'"));
+            Assert.Equal("你好", site.Scalar("select content from MessageBoard where title='Board留言'"));
         }
 
         [Fact]
         public void OrderPageOffersCategoriesThenTheirProductsAndStoresTheOrder()
         {
-            site.Scalar("insert into ProductList (name, fatherid, orders) values ('P4大类', 1, 1); insert into ProductList (name, fatherid) values ('P4产品', last_insert_rowid())");
-            long father = Convert.ToInt64(site.Scalar("select id from ProductList where name='P4大类'"));
-            long product = Convert.ToInt64(site.Scalar("select id from ProductList where name='P4产品'"));
+            site.Scalar("insert into ProductList (name, fatherid, orders) values ('Shop大类', 1, 1); insert into ProductList (name, fatherid) values ('Shop产品', last_insert_rowid())");
+            long father = Convert.ToInt64(site.Scalar("select id from ProductList where name='Shop大类'"));
+            long product = Convert.ToInt64(site.Scalar("select id from ProductList where name='Shop产品'"));
             Browser b = new Browser(site);
 
-            Assert.Contains("<option value='" + father + "'>P4大类</option>", b.Get("/Service/ProductListFather.ashx"));
-            Assert.Equal("<option value='" + product + "'>P4产品</option>", b.Get("/Service/ProductListFather.ashx?id=" + father));
+            Assert.Contains("<option value='" + father + "'>Shop大类</option>", b.Get("/Service/ProductListFather.ashx"));
+            Assert.Equal("<option value='" + product + "'>Shop产品</option>", b.Get("/Service/ProductListFather.ashx?id=" + father));
 
-            Send(b, HttpMethod.Post, "/Service/order.ashx", new Dictionary<string, string> { { "types", "1" }, { "productid", product.ToString() }, { "name", "P4客户" }, { "address", "某地" } });
+            Send(b, HttpMethod.Post, "/Service/order.ashx", new Dictionary<string, string> { { "types", "1" }, { "productid", product.ToString() }, { "name", "Shop客户" }, { "address", "某地" } });
             Assert.Equal("添加成功", b.Html);
-            Assert.Equal(product, site.Scalar("select productid from ProductOrder where name='P4客户'"));
+            Assert.Equal(product, site.Scalar("select productid from ProductOrder where name='Shop客户'"));
         }
 
         [Fact]
         public void SearchListsMatchingArticleTitles()
         {
-            site.Scalar("insert into Articles (title, menuid, types, addtime) values ('P5搜索结果', 1, 1, '2026/12/13 10:00:00'); insert into Articles (title, types) values ('P5片段', 4)");
-            long id = Convert.ToInt64(site.Scalar("select id from Articles where title='P5搜索结果'"));
+            site.Scalar("insert into Articles (title, menuid, types, addtime) values ('Find搜索结果', 1, 1, '2026/12/13 10:00:00'); insert into Articles (title, types) values ('Find片段', 4)");
+            long id = Convert.ToInt64(site.Scalar("select id from Articles where title='Find搜索结果'"));
 
-            string html = new Browser(site).Get("/Service/search.ashx?q=" + Uri.EscapeDataString("P5"));
+            string html = new Browser(site).Get("/Service/search.ashx?q=" + Uri.EscapeDataString("Find"));
 
-            Assert.Equal("<li><a href='/html/1_" + id + ".html' title='P5搜索结果'>P5搜索结果</a></li> ", html);
+            Assert.Equal("<li><a href='/html/1_" + id + ".html' title='Find搜索结果'>Find搜索结果</a></li> ", html);
         }
 
         [Fact]
         public void ArticleHitIsCounted()
         {
-            site.Scalar("insert into Articles (title, menuid, hot, addtime) values ('P6点击', 1, 4, '2026/12/13 10:00:00')");
-            long id = Convert.ToInt64(site.Scalar("select id from Articles where title='P6点击'"));
+            site.Scalar("insert into Articles (title, menuid, hot, addtime) values ('Hit点击', 1, 4, '2026/12/13 10:00:00')");
+            long id = Convert.ToInt64(site.Scalar("select id from Articles where title='Hit点击'"));
 
             new Browser(site).Get("/Service/hot.ashx?id=" + id);
 
@@ -101,9 +101,9 @@ namespace CALRELIO.Tests
         [Fact]
         public void StaticPagesAreWrittenFromTheBackOfficeAndOpen()
         {
-            site.Scalar("insert into Menu (Name, FatherMenuId, Types, Groups, keywords) values ('A14栏目', 1, 1, 1, 'A14'); insert into Articles (title, menuid, types, content, addtime, keywords) values ('A14文章', last_insert_rowid(), 1, 'A14正文', '2026/12/13 10:00:00', 'A14')");
-            long menu = Convert.ToInt64(site.Scalar("select Id from Menu where Name='A14栏目'"));
-            long article = Convert.ToInt64(site.Scalar("select id from Articles where title='A14文章'"));
+            site.Scalar("insert into Menu (Name, FatherMenuId, Types, Groups, keywords) values ('Gen栏目', 1, 1, 1, 'Gen'); insert into Articles (title, menuid, types, content, addtime, keywords) values ('Gen文章', last_insert_rowid(), 1, 'Gen正文', '2026/12/13 10:00:00', 'Gen')");
+            long menu = Convert.ToInt64(site.Scalar("select Id from Menu where Name='Gen栏目'"));
+            long article = Convert.ToInt64(site.Scalar("select id from Articles where title='Gen文章'"));
             Browser b = new Browser(site);
             b.Login();
             b.Get("/Admin/Static/Static.aspx");
@@ -123,9 +123,9 @@ namespace CALRELIO.Tests
             File.Delete(Path.Combine(site.Root, "index.html"));
             press("btn_staticAll");
 
-            Assert.Contains("<a href='/html/" + menu + ".html'>A14栏目</a>", b.Get("/index.html"));
-            Assert.Contains("<a href='/html/" + menu + "_" + article + ".html'>A14文章</a>", b.Get("/html/" + menu + ".html"));
-            Assert.Contains("A14正文", b.Get("/html/" + menu + "_" + article + ".html"));
+            Assert.Contains("<a href='/html/" + menu + ".html'>Gen栏目</a>", b.Get("/index.html"));
+            Assert.Contains("<a href='/html/" + menu + "_" + article + ".html'>Gen文章</a>", b.Get("/html/" + menu + ".html"));
+            Assert.Contains("Gen正文", b.Get("/html/" + menu + "_" + article + ".html"));
             Assert.Contains("/Service/addmsg.ashx", b.Get("/html/messageboard.html"));
             Assert.Contains("/Service/ProductListFather.ashx", b.Get("/html/order.html"));
             Assert.Contains("/Service/search.ashx", b.Get("/html/search.html"));
