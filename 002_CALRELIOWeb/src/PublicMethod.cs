@@ -11,7 +11,7 @@ namespace CALRELIO.Web
            DateTime d1 = DateTime.Now;
            d1 = DateTime.Parse(d1.ToString());
            Ticks = d1.Subtract(TIME1970).Ticks.ToString();
-           return Ticks.Substring(0, (Ticks.Length - 7)).ToString();
+           return Ticks.Substring(0, (Ticks.Length - 7));
        }
 
        //获取当前系统时间
@@ -24,9 +24,8 @@ namespace CALRELIO.Web
        {
            try
            {
-               string fid = timestring;
                DateTime TIME1970 = TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
-               long time = long.Parse(fid + "0000000");
+               long time = long.Parse(timestring + "0000000");
                TimeSpan toNow = new TimeSpan(time);
                return TIME1970.Add(toNow).ToString();
 

@@ -66,7 +66,7 @@ namespace CALRELIO.Web.Admin.Articles
                 TxtDes.Text = model.description;
                 TxtKeyWords.Text = model.keywords;
                 TxtSource.Text = model.source;
-                CBTui.Checked = (model.tui == 1 ? true : false);
+                CBTui.Checked = model.tui == 1;
                 if (model.types == "2")
                 {
                     ImgHandPic.ImageUrl = model.handpic;
