@@ -32,7 +32,7 @@ namespace CALRELIO.Factory
                 {
                     // The "rep" template is repeated once per crumb, with "names" and "urls"
                     // filled in.
-                    rep = dic["rep"].ToString();
+                    rep = dic["rep"];
                 }
             }
             Menu menubll = new Menu();
@@ -110,27 +110,27 @@ namespace CALRELIO.Factory
             {
                 if (key == "fatherid")
                 {
-                    fatherid = dic["fatherid"].ToString();
+                    fatherid = dic["fatherid"];
                 }
                 if (key == "showtype")
                 {
-                    showtype = dic["showtype"].ToString();
+                    showtype = dic["showtype"];
                 }
                 if (key == "order")
                 {
-                    order = dic["order"].ToString();
+                    order = dic["order"];
                 }
                 if (key == "floop")
                 {
-                    floop = dic["floop"].ToString();
+                    floop = dic["floop"];
                 }
                 if (key == "cbox")
                 {
-                    cbox = dic["cbox"].ToString();
+                    cbox = dic["cbox"];
                 }
                 if (key == "cloop")
                 {
-                    cloop = dic["cloop"].ToString();
+                    cloop = dic["cloop"];
                 }
             }
 
@@ -343,11 +343,11 @@ namespace CALRELIO.Factory
                 {
                     if (picKey == "loop") // 幻灯片循环体
                     {
-                        loop  = dic["loop"].ToString();
+                        loop  = dic["loop"];
                     }
                     if (picKey == "sloop") // 幻灯片循环体
                     {
-                        sloop = dic["sloop"].ToString();
+                        sloop = dic["sloop"];
                     }
                 }
                 // "loop" takes priority. "sloop" is used only when "loop" is missing or empty.
@@ -402,37 +402,37 @@ namespace CALRELIO.Factory
             string first = "";
             foreach (string dicKey in dicKeyCol)
             {
-                if (dicKey.ToString() == "id")
+                if (dicKey == "id")
                 {
-                    id = dic["id"].ToString();
+                    id = dic["id"];
                 }
-                if (dicKey.ToString() == "first")
+                if (dicKey == "first")
                 {
-                    first = dic["first"].ToString();
+                    first = dic["first"];
                 }
-                if (dicKey.ToString() == "fbox")
+                if (dicKey == "fbox")
                 {
-                    fbox = dic["fbox"].ToString();
+                    fbox = dic["fbox"];
                 }
-                if (dicKey.ToString() == "loop")
+                if (dicKey == "loop")
                 {
-                    loop = dic["loop"].ToString();
+                    loop = dic["loop"];
                 }
-                if (dicKey.ToString() == "order")
+                if (dicKey == "order")
                 {
-                    order = dic["order"].ToString();
+                    order = dic["order"];
                 }
-                if (dicKey.ToString() == "limit")
+                if (dicKey == "limit")
                 {
-                    limit = dic["limit"].ToString();
+                    limit = dic["limit"];
                 }
-                if (dicKey.ToString() == "pics")
+                if (dicKey == "pics")
                 {
-                    pics = dic["pics"].ToString();
+                    pics = dic["pics"];
                 }
-                if (dicKey.ToString() == "type")
+                if (dicKey == "type")
                 {
-                    type = dic["type"].ToString();
+                    type = dic["type"];
                 }
             }
             // A tag without a limit falls back to the "ArtList" app setting. That value is also
@@ -609,13 +609,13 @@ namespace CALRELIO.Factory
             string rep = "";
             foreach (string dicKey in dicKeyCol)
             {
-                if (dicKey.ToString() == "id")
+                if (dicKey == "id")
                 {
-                    id = dic["id"].ToString();
+                    id = dic["id"];
                 }
-                if (dicKey.ToString() == "rep")
+                if (dicKey == "rep")
                 {
-                    rep = dic["rep"].ToString();
+                    rep = dic["rep"];
                 }
             }
             if (id != "")
@@ -655,17 +655,17 @@ namespace CALRELIO.Factory
             foreach (string dicKey in dicKeyCol)
             {
                 //获得标签参数，以下
-                if (dicKey.ToString() == "id")
+                if (dicKey == "id")
                 {
-                    id = dic["id"].ToString();
+                    id = dic["id"];
                 }
-                if (dicKey.ToString() == "type")
+                if (dicKey == "type")
                 {
-                    type = dic["type"].ToString();
+                    type = dic["type"];
                 }
-                if (dicKey.ToString() == "rep")
+                if (dicKey == "rep")
                 {
-                    rep = dic["rep"].ToString();
+                    rep = dic["rep"];
                 }
             }
 
@@ -721,13 +721,13 @@ namespace CALRELIO.Factory
             foreach (string dicKey in dicKeyCol)
             {
                 //获得标签参数，以下
-                if (dicKey.ToString() == "box")
+                if (dicKey == "box")
                 {
-                    box = dic["box"].ToString();
+                    box = dic["box"];
                 }
-                if (dicKey.ToString() == "loop")
+                if (dicKey == "loop")
                 {
-                    loop = dic["loop"].ToString();
+                    loop = dic["loop"];
                 }
             }
             string boxkaitou = "";
@@ -784,13 +784,13 @@ namespace CALRELIO.Factory
             foreach (string dicKey in dicKeyCol)
             {
                 //获得标签参数，以下
-                if (dicKey.ToString() == "id")
+                if (dicKey == "id")
                 {
-                    id = dic["id"].ToString();
+                    id = dic["id"];
                 }
-                if (dicKey.ToString() == "rep")
+                if (dicKey == "rep")
                 {
-                    rep = dic["rep"].ToString();
+                    rep = dic["rep"];
                 }
             }
             // A tag id takes priority over the AdId passed in. Ads are rows of the slide table,
@@ -838,29 +838,29 @@ namespace CALRELIO.Factory
             foreach (string dicKey in dicCol)
             {
                 //获得标签参数，以下
-                if (dicKey.ToString() == "index")
+                if (dicKey == "index")
                 {
-                    index = dic["index"].ToString();
+                    index = dic["index"];
                 }
-                if (dicKey.ToString() == "lastpage")
+                if (dicKey == "lastpage")
                 {
-                    lastpage = dic["lastpage"].ToString();
+                    lastpage = dic["lastpage"];
                 }
-                if (dicKey.ToString() == "nextpage")
+                if (dicKey == "nextpage")
                 {
-                    nextpage = dic["nextpage"].ToString();
+                    nextpage = dic["nextpage"];
                 }
-                if (dicKey.ToString() == "endpage")
+                if (dicKey == "endpage")
                 {
-                    endpage = dic["endpage"].ToString();
+                    endpage = dic["endpage"];
                 }
-                if (dicKey.ToString() == "currentpage")
+                if (dicKey == "currentpage")
                 {
-                    currentpage = dic["currentpage"].ToString();
+                    currentpage = dic["currentpage"];
                 }
-                if (dicKey.ToString() == "countpage")
+                if (dicKey == "countpage")
                 {
-                    countpage = dic["countpage"].ToString();
+                    countpage = dic["countpage"];
                 }
                 //获得标签参数，以上
             }
@@ -943,13 +943,13 @@ namespace CALRELIO.Factory
             foreach (string dicKey in dicCol)
             {
                 //获得标签参数，以下
-                if (dicKey.ToString() == "rep")
+                if (dicKey == "rep")
                 {
-                    rep = dic["rep"].ToString();
+                    rep = dic["rep"];
                 }
-                if (dicKey.ToString() == "types")
+                if (dicKey == "types")
                 {
-                    types = dic["types"].ToString();
+                    types = dic["types"];
                 }
             }
             System.Text.StringBuilder str = new System.Text.StringBuilder();
@@ -982,7 +982,7 @@ namespace CALRELIO.Factory
             {
                 // Each keyword is written once through rep. An empty source string still yields
                 // one entry, because Split returns one empty element.
-                str.Append(rep.Replace("keywords", arrhotstr[i].ToString()));
+                str.Append(rep.Replace("keywords", arrhotstr[i]));
             }
             return str.ToString();
         }
@@ -1000,17 +1000,17 @@ namespace CALRELIO.Factory
             foreach (string dicKey in dicCol)
             {
                 //获得标签参数，以下
-                if (dicKey.ToString() == "rep")
+                if (dicKey == "rep")
                 {
-                    rep = dic["rep"].ToString();
+                    rep = dic["rep"];
                 }
-                if (dicKey.ToString() == "limit")
+                if (dicKey == "limit")
                 {
-                    limit = dic["limit"].ToString();
+                    limit = dic["limit"];
                 }
-                if (dicKey.ToString() == "types")
+                if (dicKey == "types")
                 {
-                    types = dic["types"].ToString();
+                    types = dic["types"];
                 }
             }
             // An empty limit stays empty, leaving the query ending in "limit " with no number.
@@ -1065,9 +1065,9 @@ namespace CALRELIO.Factory
             foreach (string dicKey in dicCol)
             {
                 //获得标签参数，以下
-                if (dicKey.ToString() == "rep")
+                if (dicKey == "rep")
                 {
-                    rep = dic["rep"].ToString();
+                    rep = dic["rep"];
                 }
             }
             Articles artbll = new Articles();
