@@ -67,7 +67,7 @@ namespace CALRELIO.Web.Admin.Articles
             if (LblType.Text == "2" && FUHandPic.PostedFile.FileName != "")
             {
                 CALRELIO.Common.PicPro picpro = new CALRELIO.Common.PicPro();
-                model.handpic = ConfigurationManager.AppSettings["UpLoadShow"] + picpro.UpLoadImageAndThumb(FUHandPic, PublicMethod.OutTimeTicks())[1].ToString();
+                model.handpic = ConfigurationManager.AppSettings["UpLoadShow"] + picpro.UpLoadImageAndThumb(FUHandPic, PublicMethod.OutTimeTicks())[1];
             }
             model.hot = 0;
             model.types = LblType.Text;
