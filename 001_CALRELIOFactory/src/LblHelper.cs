@@ -960,8 +960,7 @@ namespace CALRELIO.Factory
             if (types == "hot")
             {
                 WebInfo webinfobll = new WebInfo();
-                CALRELIO.Model.WebInfo webInfoModel = new CALRELIO.Model.WebInfo();
-                webInfoModel = webinfobll.GetModel(1);
+                CALRELIO.Model.WebInfo webInfoModel = webinfobll.GetModel(1);
                 arrhotstr = webInfoModel.hotsearch.Split('|');
             }
             else

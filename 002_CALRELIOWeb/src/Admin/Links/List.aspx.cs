@@ -42,8 +42,7 @@ namespace CALRELIO.Web.Admin.Links
 
         public void BindData()
         {
-            DataSet ds = new DataSet();
-            ds = bll.GetList("1=1 order by orders asc");
+            DataSet ds = bll.GetList("1=1 order by orders asc");
            
 
             this.gridView.DataSource = ds;

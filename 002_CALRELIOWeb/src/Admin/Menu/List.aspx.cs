@@ -80,8 +80,7 @@ namespace CALRELIO.Web.Admin.Menu
         /// </summary>
         public void BindData(int id)
         {
-            System.Data.DataSet ds = new System.Data.DataSet();
-            ds = bll.GetList("groups=" + id + " and states=1 and id!=1 and id!=2 ");
+            System.Data.DataSet ds = bll.GetList("groups=" + id + " and states=1 and id!=1 and id!=2 ");
             gridView.DataSource = ds;
             gridView.DataBind();
             for (int i = 0; i < gridView.Rows.Count; i++)

@@ -44,8 +44,7 @@ namespace CALRELIO.Web.Admin.MessageBoard
 
         public void BindData()
         {
-            DataSet ds = new DataSet();
-            ds = bll.GetList("1=1 order by id desc");
+            DataSet ds = bll.GetList("1=1 order by id desc");
             this.gridView.DataSource = ds;
             this.gridView.DataBind();
         }

@@ -43,8 +43,7 @@ namespace CALRELIO.Web.Admin.ProductList
 
         public void BindData()
         {
-            DataSet ds = new DataSet();
-            ds = bll.GetList("states=1  and id!=1");
+            DataSet ds = bll.GetList("states=1  and id!=1");
             this.gridView.DataSource = ds;
             this.gridView.DataBind();
             DataCtrl();

@@ -50,8 +50,7 @@ namespace CALRELIO.Web.Admin.ProductOrder
         public void BindData()
         {
 
-            DataSet ds = new DataSet();
-            ds = bll.GetList("1=1 order by id desc");
+            DataSet ds = bll.GetList("1=1 order by id desc");
             gridView.DataSource = ds;
             gridView.DataBind();
 
